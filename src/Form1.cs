@@ -125,8 +125,8 @@ namespace R4YSauto_GUI
             {
                 g.StepPrepareCheats();
                 j += (100 / i);
-                bw1.ReportProgress(j);
             }
+            bw1.ReportProgress(j);
 
             // File.Exists returns false for null, so the infolib step is skipped when no file was
             // chosen.
@@ -134,8 +134,8 @@ namespace R4YSauto_GUI
             {
                 g.StepPrepareInfolib(var_infolibloc);
                 j += (100 / i);
-                bw1.ReportProgress(j);
             }
+            bw1.ReportProgress(j);
 
             // Package
             g.StepPackage(var_boottype);
@@ -165,8 +165,8 @@ namespace R4YSauto_GUI
             form_ysinstall_progress.Value = e.ProgressPercentage;
 
             // The label is picked by how many reports have arrived, not by which step sent them.
-            // Case n matches the step only when every earlier step reported. Each label names the
-            // step that has just finished.
+            // Every step reports once, a skipped optional one too, so case n matches step n. Each
+            // label names the step that has just finished.
             switch (var_progchanged)
             {
                 case 0:

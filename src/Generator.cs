@@ -31,11 +31,11 @@ namespace R4YSauto_GUI
         public void StepDLDIPatchYSMenu()
         {
             // File.Copy does not overwrite, so a rerun without StepCleanup throws here.
-            File.Copy("components\\core\\dlditool.exe","generate\\dlditool.exe");
-            File.Copy("components\\core\\R4tf.dldi", "generate\\R4tf.dldi");
+            File.Copy("components/core/dlditool.exe","generate/dlditool.exe");
+            File.Copy("components/core/R4tf.dldi", "generate/R4tf.dldi");
 
             Process YSDLDI = new Process();
-            YSDLDI.StartInfo.FileName = Path.Combine(curpath, "generate\\dlditool.exe");
+            YSDLDI.StartInfo.FileName = Path.Combine(curpath, "generate/dlditool.exe");
             YSDLDI.StartInfo.WorkingDirectory = Path.Combine(curpath, "generate");
             // Relative names resolve in the working directory, so YSMenu.nds must already be
             // extracted into generate.
@@ -47,21 +47,21 @@ namespace R4YSauto_GUI
 
         public void StepExtractDSTTFiles()
         {
-            Directory.CreateDirectory("generate\\dstt");
+            Directory.CreateDirectory("generate/dstt");
             // Pre-created so the move below has a source even when the archive holds no TTmenu
             // entries. Directory.Move throws if generate\TTmenu already exists.
-            Directory.CreateDirectory("generate\\dstt\\TTmenu");
-            unzip("components\\dstt\\dstt.zip", "generate\\dstt");
+            Directory.CreateDirectory("generate/dstt/TTmenu");
+            unzip("components/dstt/dstt.zip", "generate/dstt");
 
-            Directory.Move("generate\\dstt\\TTmenu", "generate\\TTmenu");
-            File.Move("generate\\dstt\\TTMENU.DAT", "generate\\TTMENU.DAT");
+            Directory.Move("generate/dstt/TTmenu", "generate/TTmenu");
+            File.Move("generate/dstt/TTMENU.DAT", "generate/TTMENU.DAT");
         }
 
         public void StepRunTTextract()
         {
+            File.Copy("components/core/ttextract.exe", "generate/ttextract.exe");
             Process TTextract = new Process();
-            // ttextract.exe must already be in generate, since nothing here copies it.
-            TTextract.StartInfo.FileName = Path.Combine(curpath, "generate\\ttextract.exe");
+            TTextract.StartInfo.FileName = Path.Combine(curpath, "generate/ttextract.exe");
             TTextract.StartInfo.WorkingDirectory = Path.Combine(curpath, "generate");
             TTextract.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
             TTextract.Start();
@@ -70,21 +70,21 @@ namespace R4YSauto_GUI
             TTextract.Kill();
             // Delay just to make sure the file is finished writing or saving or something
             System.Threading.Thread.Sleep(1000);
-            File.Delete("generate\\ttextract.exe");
+            File.Delete("generate/ttextract.exe");
         }
 
         public void StepCopyDatFiles()
         {
             // r4patch.dat is read from generate, so this runs after the extraction steps.
-            File.Copy("generate\\r4patch.dat", "generate\\TTmenu\\r4patch.dat");
-            File.Copy("components\\core\\tempfix\\r4dldi.dat", "generate\\TTmenu\\r4dldi.dat");
+            File.Copy("generate/r4patch.dat", "generate/TTmenu/r4patch.dat");
+            File.Copy("components/core/tempfix/r4dldi.dat", "generate/TTmenu/r4dldi.dat");
         }
 
         public void StepCopySkinFiles()
         {
-            File.Copy("components\\bg\\bg_top.bmp", "generate\\TTmenu\\YSMenu1.bmp");
-            File.Copy("components\\bg\\bg_bottom.bmp", "generate\\TTmenu\\YSMenu2.bmp");
-            File.Copy("components\\bg\\bg_gba.bmp", "generate\\TTmenu\\gbaframe.bmp");
+            File.Copy("components/bg/bg_top.bmp", "generate/TTmenu/YSMenu1.bmp");
+            File.Copy("components/bg/bg_bottom.bmp", "generate/TTmenu/YSMenu2.bmp");
+            File.Copy("components/bg/bg_gba.bmp", "generate/TTmenu/gbaframe.bmp");
         }
 
         public void StepGenerateYSMenuIni(string lang)
@@ -138,7 +138,7 @@ namespace R4YSauto_GUI
                          Environment.NewLine;
 
             // Load contents of template ini file (contents of original YSMenu ini)
-            using (var sr = new StreamReader("components\\core\\YSmenu2.txt"))
+            using (var sr = new StreamReader("components/core/YSmenu2.txt"))
             {
                 String line;
 
@@ -151,7 +151,7 @@ namespace R4YSauto_GUI
             }
 
             // Save menu ini
-            TextWriter tw = new StreamWriter("generate\\TTmenu\\YSMenu.ini");
+            TextWriter tw = new StreamWriter("generate/TTmenu/YSMenu.ini");
             // WriteLine adds one more line break after the text's own final one.
             tw.WriteLine(iniYSMenu);
             tw.Close();
@@ -164,26 +164,26 @@ namespace R4YSauto_GUI
             {
                 case 1:
                     // r4 encrypted
-                    File.Copy("components\\core\\r4crypt.exe", "generate\\r4crypt.exe");
+                    File.Copy("components/core/r4crypt.exe", "generate/r4crypt.exe");
                     Process R4Crypt = new Process();
-                    R4Crypt.StartInfo.FileName = Path.Combine(curpath, "generate\\r4crypt.exe");
+                    R4Crypt.StartInfo.FileName = Path.Combine(curpath, "generate/r4crypt.exe");
                     R4Crypt.StartInfo.WorkingDirectory = Path.Combine(curpath, "generate");
                     R4Crypt.StartInfo.Arguments = "-e YSMenu.nds _DS_MENU.DAT";
                     R4Crypt.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
                     R4Crypt.Start();
                     R4Crypt.WaitForExit();
-                    File.Delete("generate\\YSMenu.nds");
+                    File.Delete("generate/YSMenu.nds");
                     break;
                 case 2:
                     // AK2
-                    File.Copy("generate\\YSMenu.nds", "generate\\DEFAULT.NDS");
-                    File.Copy("components\\core\\DEFAULT.SAV", "generate\\DEFAULT.SAV");
-                    File.Delete("generate\\YSMenu.nds");
+                    File.Copy("generate/YSMenu.nds", "generate/DEFAULT.NDS");
+                    File.Copy("components/core/DEFAULT.SAV", "generate/DEFAULT.SAV");
+                    File.Delete("generate/YSMenu.nds");
                     break;
                 case 3:
                     // MoonShell
-                    File.Copy("generate\\YSMenu.nds", "generate\\_DS_MSHL.NDS");
-                    File.Delete("generate\\YSMenu.nds");
+                    File.Copy("generate/YSMenu.nds", "generate/_DS_MSHL.NDS");
+                    File.Delete("generate/YSMenu.nds");
                     break;
                 default:
                     // Do nothing, we want the base file if they are making a manual file
@@ -197,7 +197,7 @@ namespace R4YSauto_GUI
             // first download the latest cheats from gbatemp (http://cheats.gbatemp.net/latest/USRCHEAT.DAT.zip)
 
             Process wget = new Process();
-            wget.StartInfo.FileName = Path.Combine(curpath, "components\\wget\\wget.exe");
+            wget.StartInfo.FileName = Path.Combine(curpath, "components/wget/wget.exe");
             // wget saves into its working directory under the URL's file name, which gives the zip
             // path unzipped below.
             wget.StartInfo.WorkingDirectory = Path.Combine(curpath, "generate");
@@ -206,13 +206,13 @@ namespace R4YSauto_GUI
             wget.WaitForExit();
 
             // extract it
-            unzip("generate\\USRCHEAT.DAT.zip","generate\\TTmenu");
+            unzip("generate/USRCHEAT.DAT.zip","generate/TTmenu");
         }
 
         public void StepPrepareInfolib(string infolibloc)
         {
             // copy from location
-            File.Copy(infolibloc, "generate\\TTmenu\\infolib.dat");
+            File.Copy(infolibloc, "generate/TTmenu/infolib.dat");
         }
 
         public void StepPackage(int bootType)
@@ -222,27 +222,27 @@ namespace R4YSauto_GUI
             Directory.CreateDirectory(outputLocation);
 
             // copy TTmenu folder
-            Directory.Move("generate\\TTmenu", outputLocation+"\\TTmenu");
+            Directory.Move("generate/TTmenu", outputLocation+"/TTmenu");
 
             // copy base file(s)
             switch (bootType)
             {
                 case 1:
                     // r4 encrypted
-                    File.Move("generate\\_DS_MENU.DAT",outputLocation+"\\_DS_MENU.DAT");
+                    File.Move("generate/_DS_MENU.DAT",outputLocation+"/_DS_MENU.DAT");
                     break;
                 case 2:
                     // AK2
-                    File.Move("generate\\DEFAULT.NDS", outputLocation+"\\DEFAULT.NDS");
-                    File.Move("generate\\DEFAULT.SAV", outputLocation+"\\DEFAULT.SAV");
+                    File.Move("generate/DEFAULT.NDS", outputLocation+"/DEFAULT.NDS");
+                    File.Move("generate/DEFAULT.SAV", outputLocation+"/DEFAULT.SAV");
                     break;
                 case 3:
                     // MoonShell
-                    File.Move("generate\\_DS_MSHL.NDS", outputLocation+"\\_DS_MSHL.NDS");
+                    File.Move("generate/_DS_MSHL.NDS", outputLocation+"/_DS_MSHL.NDS");
                     break;
                 case 4:
                     // manual
-                    File.Move("generate\\YSMenu.nds", outputLocation+"\\YSMenu.nds");
+                    File.Move("generate/YSMenu.nds", outputLocation+"/YSMenu.nds");
                     break;
             }
         }
