@@ -65,9 +65,11 @@ namespace R4YSauto_GUI
             TTextract.StartInfo.WorkingDirectory = Path.Combine(curpath, "generate");
             TTextract.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
             TTextract.Start();
-            // Give TTextract a good couple seconds, kill it and move on
-            System.Threading.Thread.Sleep(3000);
-            TTextract.Kill();
+            // Give TTextract a good couple seconds, kill it if it still runs and move on
+            if (!TTextract.WaitForExit(3000))
+            {
+                TTextract.Kill();
+            }
             // Delay just to make sure the file is finished writing or saving or something
             System.Threading.Thread.Sleep(1000);
             File.Delete("generate/ttextract.exe");
