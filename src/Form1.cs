@@ -63,11 +63,11 @@ namespace R4YSauto_GUI
         {
             // Step count used to split the bar: 12 without cheats, 13 with. The infolib step is
             // not counted here.
-            int i = 12;
+            int stepCount = 12;
 
-            if (var_cheats) i++;
+            if (var_cheats) stepCount++;
 
-            int j = 0;
+            int progress = 0;
 
             Generator g = new Generator();
 
@@ -77,78 +77,78 @@ namespace R4YSauto_GUI
             g.StepCreateTempFolder();
             // Integer division, so each step adds 8 (100/12) or 7 (100/13). The remainder is never
             // spread out.
-            j += (100 / i);
-            bw1.ReportProgress(j);
+            progress += (100 / stepCount);
+            bw1.ReportProgress(progress);
 
             // ExtractYSMenuFiles
             g.StepExtractYSMenuFiles(var_ysloc);
-            j += (100 / i);
-            bw1.ReportProgress(j);
+            progress += (100 / stepCount);
+            bw1.ReportProgress(progress);
 
             // DLDIPatchYSMenu
             g.StepDLDIPatchYSMenu();
-            j += (100 / i);
-            bw1.ReportProgress(j);
+            progress += (100 / stepCount);
+            bw1.ReportProgress(progress);
 
             // ExtractDSTTFiles
             g.StepExtractDSTTFiles();
-            j += (100 / i);
-            bw1.ReportProgress(j);
+            progress += (100 / stepCount);
+            bw1.ReportProgress(progress);
 
             // RunTTExtract
             g.StepRunTTextract();
-            j += (100 / i);
-            bw1.ReportProgress(j);
+            progress += (100 / stepCount);
+            bw1.ReportProgress(progress);
 
             // CopyDatFiles
             g.StepCopyDatFiles();
-            j += (100 / i);
-            bw1.ReportProgress(j);
+            progress += (100 / stepCount);
+            bw1.ReportProgress(progress);
 
             // CopySkinFiles
             g.StepCopySkinFiles();
-            j += (100 / i);
-            bw1.ReportProgress(j);
+            progress += (100 / stepCount);
+            bw1.ReportProgress(progress);
 
             // GenerateYSMenuIni
             g.StepGenerateYSMenuIni("en");
-            j += (100 / i);
-            bw1.ReportProgress(j);
+            progress += (100 / stepCount);
+            bw1.ReportProgress(progress);
 
             // FinaliseYSMenuExecutable
             g.StepFinaliseYSMenuExecutable(var_boottype);
-            j += (100 / i);
-            bw1.ReportProgress(j);
+            progress += (100 / stepCount);
+            bw1.ReportProgress(progress);
 
             // Download cheats pack
             if (var_cheats)
             {
                 g.StepPrepareCheats();
-                j += (100 / i);
+                progress += (100 / stepCount);
             }
-            bw1.ReportProgress(j);
+            bw1.ReportProgress(progress);
 
             // File.Exists returns false for null, so the infolib step is skipped when no file was
             // chosen.
             if (File.Exists(var_infolibloc))
             {
                 g.StepPrepareInfolib(var_infolibloc);
-                j += (100 / i);
+                progress += (100 / stepCount);
             }
-            bw1.ReportProgress(j);
+            bw1.ReportProgress(progress);
 
             // Package
             g.StepPackage(var_boottype);
-            j += (100 / i);
-            bw1.ReportProgress(j);
+            progress += (100 / stepCount);
+            bw1.ReportProgress(progress);
 
             // Cleanup
             g.StepCleanup();
             // Forced to 100 because the steps alone stop short. Without cheats or infolib it is 10
             // × 8 = 80, and with both it is 12 × 7 = 84. Only this report reaches 100, which the
             // completed handler relies on.
-            j = 100;
-            bw1.ReportProgress(j);
+            progress = 100;
+            bw1.ReportProgress(progress);
             
             // Gives the UI thread time to apply the posted final report before the message box
             // appears.
