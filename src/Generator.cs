@@ -49,7 +49,7 @@ namespace R4YSauto_GUI
         {
             Directory.CreateDirectory("generate/dstt");
             // Pre-created so the move below has a source even when the archive holds no TTmenu
-            // entries. Directory.Move throws if generate\TTmenu already exists.
+            // entries. Directory.Move throws if generate/TTmenu already exists.
             Directory.CreateDirectory("generate/dstt/TTmenu");
             unzip("components/dstt/dstt.zip", "generate/dstt");
 
